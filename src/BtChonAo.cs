@@ -1,0 +1,59 @@
+using UnityEngine;
+using System.Collections;
+
+public class BtChonAo : MonoBehaviour {
+	public int idd;
+	public GameObject imgBay;
+	public GameObject[] BtConlai;
+	private GameObject PreFabAnh;
+	public Transform posVaybay;
+	
+	private GameObject effect;
+	// Use this for initialization
+	void Start () {
+		effect = Resources.Load ("effectxong", typeof(GameObject)) as GameObject;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	/// <summary>
+	/// This button and every one in BtConlai are locked, so only one item flies at a time. This
+	/// button's sprite hides while its copy flies.
+	/// </summary>
+	void OnMouseDown(){
+		if (GetComponent<Collider2D> ().enabled) {
+			ControllerSound.sound.Amthanh(4);
+			for (int i = 0; i < BtConlai.Length; i++) {
+				BtConlai [i].GetComponent<Collider2D>().enabled = false;
+			}
+			GetComponent<Collider2D> ().enabled = false;
+			GetComponent<SpriteRenderer> ().enabled = false;
+			PreFabAnh = Instantiate (imgBay, transform.position, Quaternion.identity) as GameObject;
+			StartCoroutine (tiep ());
+		}
+	}
+	IEnumerator tiep(){
+		yield return new WaitForSeconds (0.1f);
+		ControllerSound.sound.Amthanh(2);
+		// The copy travels 0.5 s to posVaybay, turns 720 degrees (two spins) and shrinks to 0.8
+		// within 0.3 s.
+		iTween.MoveTo (PreFabAnh.gameObject, iTween.Hash("position",posVaybay.position,"time",0.5f,"easetype",iTween.EaseType.linear));
+		iTween.RotateTo(PreFabAnh.gameObject,iTween.Hash("rotation",new Vector3(0,0,720),"time",0.5f,"easetype",iTween.EaseType.linear));
+		iTween.ScaleTo(PreFabAnh.gameObject,iTween.Hash("scale",new Vector3(0.8f,0.8f,0),"time",0.3f,"easetype",iTween.EaseType.linear));
+		yield return new WaitForSeconds (0.5f);
+		// After landing, the copy is destroyed and selectvay receives idd.
+		ControllerAniTien.tientien.TienCuoi ();
+		Instantiate (effect,posVaybay.position,Quaternion.identity);
+		Destroy (PreFabAnh.gameObject);
+		CsThayVay.vaytien.selectvay (idd);
+		GetComponent<Collider2D> ().enabled = true;
+		GetComponent<SpriteRenderer> ().enabled = true;
+		// The other buttons unlock 0.1 s after this one.
+		yield return new WaitForSeconds (0.1f);
+		for (int i = 0; i < BtConlai.Length; i++) {
+			BtConlai [i].GetComponent<Collider2D>().enabled = true;
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class BtHoa : MonoBehaviour {
+
+	public int idd;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	/// <summary>
+	/// Sends this button's idd to SelectHoaGay. Each button needs its own idd.
+	/// </summary>
+	void OnMouseDown(){
+		if (GetComponent<Collider2D> ().enabled) {
+			SelectHoaGay.hoahoa.showhoa(idd);
+		}
+	}
+}

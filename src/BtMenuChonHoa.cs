@@ -1,0 +1,45 @@
+using UnityEngine;
+using System.Collections;
+
+public class BtMenuChonHoa : MonoBehaviour {
+	public GameObject[] Btconlai;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	/// <summary>
+	/// All menu buttons lock while the other three groups hide.
+	/// </summary>
+	void OnMouseDown(){
+		if (GetComponent<Collider2D> ().enabled) {
+			GetComponent<Collider2D> ().enabled = false;
+			for (int i = 0; i < Btconlai.Length; i++) {
+				Btconlai[i].GetComponent<Collider2D>().enabled= false;
+				Btconlai[i].GetComponent<Animator>().enabled= false;
+			}
+			NhomLongVu.longlong.hide();
+			NhomCanh.Canhgay.hide();
+			NhomNgoc.ngocgay.hide();
+			StartCoroutine(next());
+		}
+	}
+	/// <summary>
+	/// The flower group shows after 0.5 s. Buttons unlock 0.5 s after that, so groups never slide
+	/// over each other.
+	/// </summary>
+	IEnumerator next(){
+		yield return new WaitForSeconds (0.5f);
+		NhomHoa.hoaGay.show ();
+		yield return new WaitForSeconds (0.5f);
+		GetComponent<Collider2D> ().enabled = true;
+		for (int i = 0; i < Btconlai.Length; i++) {
+			Btconlai[i].GetComponent<Collider2D>().enabled= true;
+			Btconlai[i].GetComponent<Animator>().enabled= true;
+		}
+	}
+}
