@@ -1,0 +1,84 @@
+// The host's part in the tests: builds a scene's objects as the editor would and plays them
+// with taps, drags and frames.
+using System;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class H
+{
+	/// <summary>A fresh engine with the camera and the game's sounds of the first scene.</summary>
+	public static ControllerSound Boot()
+	{
+		Engine.Reset();
+		Debug.quiet = true;
+		Camera();
+		GameObject go = new GameObject("ControllerSound");
+		ControllerSound s = go.AddComponent<ControllerSound>();
+		s.amthanh = new AudioSource[11];
+		for (int i = 0; i < 11; i++) s.amthanh[i] = go.AddComponent<AudioSource>();
+		s.tiengCuoi = go.AddComponent<AudioSource>();
+		s.tiengBeCuoi = go.AddComponent<AudioSource>();
+		s.tiengBeKhoc = go.AddComponent<AudioSource>();
+		Engine.Step();
+		return s;
+	}
+
+	public static void Camera()
+	{
+		GameObject cam = new GameObject("Main Camera") { tag = "MainCamera" };
+		cam.AddComponent<Camera>();
+		UnityEngine.Object.DontDestroyOnLoad(cam);
+	}
+
+	/// <summary>
+	/// An object at (x, y) with a sprite, an animator and a sound; kinds adds "c" an enabled
+	/// collider, "d" a disabled one, "p" particles.
+	/// </summary>
+	public static GameObject O(string name, float x = 0, float y = 0, string kinds = "")
+	{
+		GameObject go = new GameObject(name);
+		go.transform.position = new Vector3(x, y, 0);
+		go.AddComponent<SpriteRenderer>();
+		go.AddComponent<Animator>();
+		go.AddComponent<AudioSource>();
+		if (kinds.Contains("c") || kinds.Contains("d")) go.AddComponent<Collider2D>().enabled = kinds.Contains("c");
+		if (kinds.Contains("p")) go.AddComponent<ParticleSystem>();
+		return go;
+	}
+
+	public static T S<T>(this GameObject go) where T : Component, new() { return go.AddComponent<T>(); }
+	public static Vector2 P(this GameObject go) { return go.transform.position; }
+	public static bool On(this GameObject go) { return go.GetComponent<Collider2D>().enabled; }
+
+	public static void Tap(GameObject go) { Tap(go.transform.position); }
+
+	public static void Tap(Vector2 at)
+	{
+		Engine.Press(at);
+		Engine.Step();
+		Engine.Release();
+		Engine.Step();
+	}
+
+	/// <summary>Presses on go, moves it in a few frames to the point, holds, lets go.</summary>
+	public static void Drag(GameObject go, Vector2 to)
+	{
+		Vector2 from = go.transform.position;
+		Engine.Press(from);
+		Engine.Step();
+		for (int i = 1; i <= 4; i++)
+		{
+			Engine.Move(new Vector2(from.x + (to.x - from.x) * i / 4, from.y + (to.y - from.y) * i / 4));
+			Engine.Step();
+		}
+		Engine.Step(2);
+		Engine.Release();
+		Engine.Step();
+	}
+
+	public static void Drag(GameObject go, GameObject onto) { Drag(go, onto.P()); }
+
+	public static void NoErrors() { Assert.Empty(Engine.errors); }
+}
