@@ -13,6 +13,11 @@ static class H
 	{
 		Engine.Reset();
 		Debug.quiet = true;
+		// The ads' static state as a new process has it.
+		typeof(MyAdsManager).GetField("numAdsShow", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0);
+		MyAdsManager.interstitial = new GoogleMobileAd.InterstitialAd("");
+		MyAdsManager.banner = null;
+		MyAdsManager.idMoreGame = MyAdsManager.sceneToLaod = null;
 		Camera();
 		GameObject go = new GameObject("ControllerSound");
 		ControllerSound s = go.AddComponent<ControllerSound>();

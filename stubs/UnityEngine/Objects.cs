@@ -51,7 +51,7 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal readonly Transform tr;
-		internal bool activeSelf = true, keep, asset;
+		internal bool selfActive = true, keep, asset;
 		internal readonly int order;
 
 		public string tag { get; set; } = "Untagged";
@@ -71,7 +71,8 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { Check(); return this; } }
 		public Transform transform { get { Check(); return tr; } }
-		public bool activeInHierarchy { get { return activeSelf && (tr.parent is null || tr.parent.go.activeInHierarchy); } }
+		public bool activeSelf { get { return selfActive; } }
+		public bool activeInHierarchy { get { return selfActive && (tr.parent is null || tr.parent.go.activeInHierarchy); } }
 
 		public T GetComponent<T>()
 		{
@@ -94,11 +95,18 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			Check();
-			if (activeSelf == value) return;
+			if (selfActive == value) return;
 			bool was = activeInHierarchy;
-			activeSelf = value;
+			selfActive = value;
 			if (was && !activeInHierarchy) Engine.Deactivated(this);
 			if (!was && activeInHierarchy) Engine.Awaken(this);
+		}
+
+		/// <summary>Calls the method on every script of the object, private ones too, as a scene's event wiring does.</summary>
+		public void SendMessage(string methodName)
+		{
+			Check();
+			Engine.SendAll(this, methodName);
 		}
 
 		public static GameObject Find(string name)
