@@ -57,7 +57,9 @@ public class HopQuaPopUp : MonoBehaviour {
 	}
 	public void kickhoatxong(){
 		Instantiate (effect, transform.position, Quaternion.identity);
-		// kickhoatxong re-enables the collider, but nemquaa turns it off again after 2 s.
+		// kickhoatxong re-enables the collider, but nemquaa turns it off again after 2 s; nemqua
+		// keeps a tap meanwhile from opening the box again.
+		nemqua = true;
 		StartCoroutine (nemquaa ());
 		boxnhanvat.SetActive(false);
 		hd.SetActive (true);

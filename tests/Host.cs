@@ -53,6 +53,36 @@ static class H
 		return go;
 	}
 
+	static int spot;
+
+	/// <summary>
+	/// Adds the script and, as a scene would hold them, fills each GameObject, Transform and Sprite
+	/// field left empty with its own object, far from the others, with a disabled collider.
+	/// Empty arrays stay empty.
+	/// </summary>
+	public static T W<T>(this GameObject go) where T : MonoBehaviour, new()
+	{
+		T s = go.AddComponent<T>();
+		foreach (System.Reflection.FieldInfo f in typeof(T).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+		{
+			if (f.GetValue(s) != null || !f.IsPublic && f.GetCustomAttributes(typeof(SerializeField), false).Length == 0) continue;
+			Vector2 at = new Vector2(1000 + 10 * spot++, 1000);
+			if (f.FieldType == typeof(GameObject)) f.SetValue(s, O(f.Name, at.x, at.y, "d"));
+			else if (f.FieldType == typeof(Transform)) f.SetValue(s, O(f.Name, at.x, at.y).transform);
+			else if (f.FieldType == typeof(Sprite)) f.SetValue(s, new Sprite(f.Name));
+			else if (f.FieldType == typeof(GameObject[])) f.SetValue(s, new GameObject[0]);
+		}
+		return s;
+	}
+
+	/// <summary>The fairy, with her animations.</summary>
+	public static GameObject Tien()
+	{
+		GameObject tien = O("Tien", -50, 0);
+		tien.S<ControllerAniTien>();
+		return tien;
+	}
+
 	public static T S<T>(this GameObject go) where T : Component, new() { return go.AddComponent<T>(); }
 	public static Vector2 P(this GameObject go) { return go.transform.position; }
 	public static bool On(this GameObject go) { return go.GetComponent<Collider2D>().enabled; }
