@@ -83,6 +83,25 @@ static class H
 		return tien;
 	}
 
+	public static Sprite[] Sprites(int count)
+	{
+		Sprite[] sprites = new Sprite[count];
+		for (int i = 0; i < count; i++) sprites[i] = new Sprite("sprite" + i);
+		return sprites;
+	}
+
+	/// <summary>Objects named after the prefix at (x + 2i, y), each a child of parent when one is given.</summary>
+	public static GameObject[] Row(string prefix, int count, float x, float y, string kinds = "d", GameObject parent = null)
+	{
+		GameObject[] row = new GameObject[count];
+		for (int i = 0; i < count; i++)
+		{
+			row[i] = O(prefix + i, x + 2 * i, y, kinds);
+			if (parent != null) row[i].transform.SetParent(parent.transform);
+		}
+		return row;
+	}
+
 	public static T S<T>(this GameObject go) where T : Component, new() { return go.AddComponent<T>(); }
 	public static Vector2 P(this GameObject go) { return go.transform.position; }
 	public static bool On(this GameObject go) { return go.GetComponent<Collider2D>().enabled; }
