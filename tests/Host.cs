@@ -116,8 +116,8 @@ static class H
 		Engine.Step();
 	}
 
-	/// <summary>Presses on go, moves it in a few frames to the point, holds, lets go.</summary>
-	public static void Drag(GameObject go, Vector2 to)
+	/// <summary>Presses on go, moves it in a few frames to the point, holds for some frames, lets go.</summary>
+	public static void Drag(GameObject go, Vector2 to, int hold = 2)
 	{
 		Vector2 from = go.transform.position;
 		Engine.Press(from);
@@ -127,12 +127,20 @@ static class H
 			Engine.Move(new Vector2(from.x + (to.x - from.x) * i / 4, from.y + (to.y - from.y) * i / 4));
 			Engine.Step();
 		}
-		Engine.Step(2);
+		Engine.Step(hold);
 		Engine.Release();
 		Engine.Step();
 	}
 
-	public static void Drag(GameObject go, GameObject onto) { Drag(go, onto.P()); }
+	public static void Drag(GameObject go, GameObject onto, int hold = 2) { Drag(go, onto.P(), hold); }
+
+	public static GameObject Child(this GameObject parent, GameObject child, float z = 0)
+	{
+		child.transform.SetParent(parent.transform);
+		Vector3 p = child.transform.position;
+		child.transform.position = new Vector3(p.x, p.y, z);
+		return child;
+	}
 
 	public static void NoErrors() { Assert.Empty(Engine.errors); }
 }
