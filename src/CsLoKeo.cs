@@ -70,8 +70,7 @@ public class CsLoKeo : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// A missed drop leaves the collider disabled and nothing here turns it back on, so the item
-	/// cannot be picked up again.
+	/// A missed drop disables the collider for the 0.3 s return; trabox turns it back on.
 	/// </summary>
 	void OnMouseUp(){
 		if(keo==true){
@@ -82,12 +81,12 @@ public class CsLoKeo : MonoBehaviour {
 			GetComponent<Collider2D>().enabled=false;
 			ControllerSound.sound.Amthanh(3);
 			iTween.MoveTo(transform.gameObject,iTween.Hash("position",posStart,"time",0.3f,"easetype",iTween.EaseType.linear));
-
+			StartCoroutine(trabox());
 		}
 	}
 	IEnumerator trabox(){
 		yield return new WaitForSeconds(0.3f);
-		GetComponent<Collider2D>().enabled=false;
+		GetComponent<Collider2D>().enabled=true;
 	}
 	/// <summary>
 	/// Matching is by object name, so renaming "ThanBanChai" in the scene breaks the drop.
