@@ -81,10 +81,10 @@ public class CsChaiLong : MonoBehaviour {
 				Color c= other.GetComponent<SpriteRenderer> ().color;
 				c.a -= 0.01f;
 				other.GetComponent<SpriteRenderer> ().color =c;
-				// The second hint is removed when alpha falls between 0.7 and 0.8, about 20 to 30
+				// The second hint is hidden when alpha falls between 0.7 and 0.8, about 20 to 30
 				// steps in.
 				if (c.a <= 0.8f && c.a >= 0.7f) {
-					Destroy (hd2.gameObject);
+					hd2.SetActive (false);
 				}
 				// Clearing keo stops further fading and makes OnMouseUp skip its return, so the
 				// brush returns from here. menu2 then shows after 1 s.

@@ -106,7 +106,7 @@ public class KeoChuong : MonoBehaviour
 	{
 		yield return new WaitForSeconds(2);
 		ControllerAniTien.tientien.TienCuoi();
-		GetComponent<AudioSource>().enabled = true;
+		GetComponent<AudioSource>().enabled = false;
 		GetComponent<Animator>().enabled = false;
 		hd2.SetActive(false);
 		iTween.ScaleTo(gameObject,iTween.Hash("scale",new Vector3(0.4f,0.4f,0),"time",0.3f,"easetype",iTween.EaseType.linear));

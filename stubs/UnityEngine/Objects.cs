@@ -69,7 +69,7 @@ namespace UnityEngine
 			if (!asset) Engine.objects.Add(this);
 		}
 
-		public GameObject gameObject { get { Check(); return this; } }
+		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { Check(); return tr; } }
 		public bool activeSelf { get { return selfActive; } }
 		public bool activeInHierarchy { get { return selfActive && (tr.parent is null || tr.parent.go.activeInHierarchy); } }
