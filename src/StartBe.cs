@@ -31,6 +31,7 @@ public class StartBe : MonoBehaviour {
 	}
 	void OnMouseDown(){
 		if (GetComponent<Collider2D> ().enabled == true) {
+			GetComponent<Collider2D> ().enabled = false;
 			ControllerSound.sound.Amthanh (0);
 			hd.SetActive (false);
 			ControllerAniTien.tientien.Phep ();

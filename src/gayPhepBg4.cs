@@ -36,7 +36,7 @@ public class gayPhepBg4 : MonoBehaviour {
 	}
 	void OnMouseDown(){
 		if (GetComponent<Collider2D> ().enabled==true){
-			GetComponent<Collider2D> ().enabled = true;
+			GetComponent<Collider2D> ().enabled = false;
 			ControllerSound.sound.Amthanh (4);
 			Phep.SetActive (true);
 			if (hd != null) {
