@@ -60,23 +60,6 @@ public class BabyToothTests
 		H.NoErrors();
 	}
 
-	static T Tool<T>(GameObject go, GameObject box, string tag, float alpha, int count) where T : MonoBehaviour, new()
-	{
-		T tool = go.W<T>();
-		tool.enabled = false;
-		go.Child(box, 1).transform.position = new Vector3(go.transform.position.x + 1, go.transform.position.y, 1);
-		box.GetComponent<Collider2D>().size = new Vector2(0.5f, 0.5f);
-		box.GetComponent<Collider2D>().enabled = true;
-		box.SetActive(false);
-		for (int i = 0; i < count; i++)
-		{
-			GameObject spot = H.O(tag + i, 20 + 3 * i, go.transform.position.y, "c");
-			if (count > 1) spot.tag = tag; else spot.name = tag;
-			spot.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, alpha);
-		}
-		return tool;
-	}
-
 	[Fact]
 	public void StainsAreBrushedTheToothIsWashedRinsedAndFilled()
 	{
@@ -86,19 +69,19 @@ public class BabyToothTests
 		bg3.cacVitri = new Transform[5];
 		for (int i = 0; i < 5; i++) bg3.cacVitri[i] = H.O("vitri" + i, 300, 310).transform;
 		bg3.BtMayDanhRang.transform.position = new Vector3(0, 0, 0);
-		KeoMayDanhRang chai = Tool<KeoMayDanhRang>(bg3.BtMayDanhRang, H.O("boxchai", 0, 0, "d"), "vetovang", 1, 3);
-		chai.boxchai = chai.transform.GetChild(0).gameObject;
-		BoxChaiRang boxChai = chai.boxchai.W<BoxChaiRang>();
+		KeoMayDanhRang chai = bg3.BtMayDanhRang.W<KeoMayDanhRang>();
+		chai.enabled = false;
+		BoxChaiRang boxChai = H.WorkBox(chai.gameObject, chai.boxchai, "vetovang", 1, 3).W<BoxChaiRang>();
 		boxChai.banchaimay = chai.gameObject;
 		chai.thuocte.transform.position = new Vector3(0, -5, 0);
-		KeoMayXitThuoc xit = Tool<KeoMayXitThuoc>(chai.thuocte, H.O("boxxit", 0, 0, "d"), "NuocTe", 0, 1);
-		xit.boxxit = xit.transform.GetChild(0).gameObject;
-		xit.boxxit.W<Boxxit>().mayxit = xit.gameObject;
+		KeoMayXitThuoc xit = chai.thuocte.W<KeoMayXitThuoc>();
+		xit.enabled = false;
+		H.WorkBox(xit.gameObject, xit.boxxit, "NuocTe", 0, 1).W<Boxxit>().mayxit = xit.gameObject;
 		DiaXucMieng dia = xit.dianho.W<DiaXucMieng>();
 		dia.btHanRag.transform.position = new Vector3(0, -10, 0);
-		KeoMayHanRang han = Tool<KeoMayHanRang>(dia.btHanRag, H.O("boxHan", 0, 0, "d"), "saurang", 1, 3);
-		han.boxHan = han.transform.GetChild(0).gameObject;
-		boxhanrang boxHan = han.boxHan.W<boxhanrang>();
+		KeoMayHanRang han = dia.btHanRag.W<KeoMayHanRang>();
+		han.enabled = false;
+		boxhanrang boxHan = H.WorkBox(han.gameObject, han.boxHan, "saurang", 1, 3).W<boxhanrang>();
 		boxHan.mayhan = han.gameObject;
 		han.rangnhoruoi.W<NhoRangSauHamDuoi>().enabled = false;
 		xit.dianho.SetActive(false);
@@ -106,11 +89,7 @@ public class BabyToothTests
 		Engine.Step();
 		Engine.Run(3.4f);
 		Assert.True(chai.enabled && chai.gameObject.On());
-		for (int i = 0; i < 3; i++)
-		{
-			H.Drag(chai.gameObject, new Vector2(19 + 3 * i, 0), 105);
-			Engine.Run(0.3f);
-		}
+		H.Sweep(chai.gameObject, 3);
 		Assert.True(boxChai == null && GameObject.Find("vetovang2") == null);
 		Assert.Contains("macdinh", boxChai.be.GetComponent<Animator>().triggers);
 		Engine.Run(0.7f);
@@ -123,11 +102,7 @@ public class BabyToothTests
 		Engine.Run(5.1f);
 		Assert.True(han.enabled);
 		Engine.Step();
-		for (int i = 0; i < 3; i++)
-		{
-			H.Drag(han.gameObject, new Vector2(19 + 3 * i, -10), 105);
-			Engine.Run(0.3f);
-		}
+		H.Sweep(han.gameObject, 3);
 		Assert.True(boxHan == null);
 		Engine.Run(0.8f);
 		Assert.True(han.rangnhoruoi.GetComponent<NhoRangSauHamDuoi>().enabled);

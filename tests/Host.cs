@@ -102,6 +102,38 @@ static class H
 		return row;
 	}
 
+	/// <summary>
+	/// Makes box the tool's work box, a child 1 to its right, and lays count spots to clean,
+	/// tagged tag (and, when one, named tag), at (20 + 3i, the tool's y).
+	/// </summary>
+	public static GameObject WorkBox(GameObject tool, GameObject box, string tag, float alpha, int count)
+	{
+		Vector3 p = tool.transform.position;
+		tool.Child(box, 1).transform.position = new Vector3(p.x + 1, p.y, 1);
+		box.GetComponent<Collider2D>().size = new Vector2(0.5f, 0.5f);
+		box.GetComponent<Collider2D>().enabled = true;
+		box.SetActive(false);
+		for (int i = 0; i < count; i++)
+		{
+			GameObject spot = O(tag + i, 20 + 3 * i, p.y, "c");
+			spot.tag = tag;
+			if (count == 1) spot.name = tag;
+			spot.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, alpha);
+		}
+		return box;
+	}
+
+	/// <summary>Drags the tool so that its work box sweeps each spot of WorkBox in turn.</summary>
+	public static void Sweep(GameObject tool, int count)
+	{
+		float y = tool.transform.position.y;
+		for (int i = 0; i < count; i++)
+		{
+			Drag(tool, new Vector2(19 + 3 * i, y), 105);
+			Engine.Run(0.3f);
+		}
+	}
+
 	public static T S<T>(this GameObject go) where T : Component, new() { return go.AddComponent<T>(); }
 	public static Vector2 P(this GameObject go) { return go.transform.position; }
 	public static bool On(this GameObject go) { return go.GetComponent<Collider2D>().enabled; }
