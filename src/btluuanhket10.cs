@@ -13,9 +13,9 @@ public class btluuanhket10 : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Clicking this object has no effect.
+	/// Clicking this object shows the end panel.
 	/// </summary>
 	void OnMouseDown(){
-
+		ketthuc.SetActive (true);
 	}
 }

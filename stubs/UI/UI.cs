@@ -19,7 +19,7 @@ namespace UnityEngine.UI
 		/// <summary>A player's click: only an enabled button on an active object answers it.</summary>
 		public void Click()
 		{
-			if (enabled && go.activeInHierarchy) onClick.Invoke();
+			if (enabled && !destroyed && go.activeInHierarchy) onClick.Invoke();
 		}
 	}
 
