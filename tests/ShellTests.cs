@@ -286,14 +286,6 @@ public class ShellTests
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Engine.Run(0.2f);
 		Assert.Equal("Lv3", Application.loadedLevelName);
-		Engine.Start("Select");
-		next.GetComponent<Button>().Click();
-		Engine.Step();
-		Assert.Equal("Loading", Application.loadedLevelName);
-		Engine.Run(4.9f);
-		Assert.Equal("Loading", Application.loadedLevelName);
-		Engine.Run(0.2f);
-		Assert.Equal("Lv3", Application.loadedLevelName);
 		H.NoErrors();
 	}
 
