@@ -26,7 +26,8 @@ public class LoadXmlImage : MonoBehaviour {
 	IEnumerator loadAnh(WWW www, bool end){
 		yield return www;
 		if (www.error == null && www.texture != null) {
-			Sprite anh = new Sprite (www.texture.width + "x" + www.texture.height);
+			Texture2D tex = www.texture;
+			Sprite anh = Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 (0.5f, 0.5f));
 			if (end) {
 				mySpriteEnd = anh;
 			} else {

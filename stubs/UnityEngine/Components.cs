@@ -1,5 +1,5 @@
 // Stand-ins for Unity's built-in components (Collider2D, Renderer, SpriteRenderer, Sprite,
-// Animator, AudioSource, AudioListener, ParticleSystem, Camera): plain state holders, no
+// Animator, AudioSource, AudioListener, ParticleSystem, Camera, Rect): plain state holders, no
 // rendering, sound or physics engine; Collider2D is an axis-aligned box.
 using System.Collections.Generic;
 
@@ -47,6 +47,14 @@ namespace UnityEngine
 	public class Sprite : Object
 	{
 		public Sprite(string name = "Sprite") { this.name = name; }
+		public Texture2D texture { get; private set; }
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite(texture.width + "x" + texture.height) { texture = texture }; }
+	}
+
+	public struct Rect
+	{
+		public float x, y, width, height;
+		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 	}
 
 	public class Animator : Behaviour
