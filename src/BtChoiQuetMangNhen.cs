@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Menu button that is idle until khoidong is called, then slides in and waits for one tap that
-/// brings out choiquet.
+/// Menu button that is idle until khoidong has been called by both the dirt sweep and the long
+/// grass, whichever comes last, then slides in and waits for one tap that brings out choiquet.
 /// </summary>
 public class BtChoiQuetMangNhen : MonoBehaviour {
     public static BtChoiQuetMangNhen quetNhen;
@@ -11,6 +11,10 @@ public class BtChoiQuetMangNhen : MonoBehaviour {
     public GameObject choiquet;
     public Transform posStartMenu;
     public Transform posTarGetMenu;
+    /// <summary>
+    /// Counts calls to khoidong; only the second one opens the menu, and later calls do nothing.
+    /// </summary>
+    int CountCO;
     GameObject effect;
 	// Use this for initialization
 	void Start () {
@@ -21,10 +25,14 @@ public class BtChoiQuetMangNhen : MonoBehaviour {
 	}
     public void khoidong()
     {
-        ControllerAniTien.tientien.TienCuoi();
-        ControllerSound.sound.Amthanh(2);
-        iTween.MoveTo(menu.gameObject, iTween.Hash("position", posStartMenu.position, "time", 0.5f, "easetype", iTween.EaseType.linear));
-        StartCoroutine(chayde());
+        CountCO++;
+        if(CountCO==2)
+        {
+            ControllerAniTien.tientien.TienCuoi();
+            ControllerSound.sound.Amthanh(2);
+            iTween.MoveTo(menu.gameObject, iTween.Hash("position", posStartMenu.position, "time", 0.5f, "easetype", iTween.EaseType.linear));
+            StartCoroutine(chayde());
+        }
     }
     /// <summary>
     /// Waits 0.5 seconds, the length of the menu slide, so the button only becomes tappable once it

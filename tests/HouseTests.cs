@@ -44,7 +44,11 @@ public class HouseTests
 		foreach (GameObject g in new[] { rac.choiquet, nhen.choiquet }) g.SetActive(false);
 
 		Engine.Step();
-		Engine.Run(4.9f);
+		// The long grass first: the cobweb button waits for the dirt too.
+		H.Tap(co.gameObject);
+		Engine.Run(1.6f);
+		Assert.True(co == null && !nhen.gameObject.On() && nhen.menu.P().x != nhen.posStartMenu.position.x);
+		Engine.Run(3.3f);
 		Assert.True(rac.tien.GetComponent<AudioSource>().isPlaying && rac.gameObject.On());
 		H.Tap(rac.gameObject);
 		Engine.Run(0.6f);
@@ -53,10 +57,7 @@ public class HouseTests
 		H.Sweep(rac.choiquet, 3);
 		Assert.True(GameObject.Find("Dat2") == null);
 		Engine.Run(1);
-		Assert.True(rac.choiquet == null && nhen.gameObject.On());
-		H.Tap(co.gameObject);
-		Engine.Run(1.1f);
-		Assert.True(co == null);
+		Assert.True(rac.choiquet == null && nhen.gameObject.On() && nhen.menu.P().x == nhen.posStartMenu.position.x);
 		H.Tap(nhen.gameObject);
 		Engine.Run(1.2f);
 		H.Sweep(nhen.choiquet, 2);
