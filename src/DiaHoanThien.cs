@@ -63,6 +63,7 @@ public class DiaHoanThien : MonoBehaviour {
 			ControllerSound.sound.Amthanh(1);
 			iTween.MoveTo (other.gameObject, iTween.Hash ("position", cachintrongdia.transform.position,"time",0.5f, "easetype", iTween.EaseType.linear));
 			StartCoroutine (sangan ());
+			StartCoroutine (chuyensangAn ());
 		}
 	}
 	IEnumerator sangan(){
@@ -70,7 +71,8 @@ public class DiaHoanThien : MonoBehaviour {
 		backchuyen.SetActive (true);
 	}
 	/// <summary>
-	/// Nothing shown starts this coroutine.
+	/// Started with sangan when the cooked fish lands: once it has moved onto its spot, the plate's
+	/// own fish takes its place.
 	/// </summary>
 	IEnumerator chuyensangAn(){
 		yield return new WaitForSeconds (0.5f);

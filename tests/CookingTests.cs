@@ -144,7 +144,7 @@ public class CookingTests
 		BtOnOffMay may = H.O("BtOnOffMay", 15, 5, "d").W<BtOnOffMay>();
 		may.cachin = fish;
 		dia.bttatbep = may.gameObject;
-		foreach (GameObject g in new[] { cat.objMagCat, chao.hiennua1, chao.hiennua2, toi.toibamnat, chao.toitrongchao, chao.boxdauOliu, bep.lua, bep.diaHoanTien, tieu.chaiSua, tieu.suado, dia.backchuyen }) g.SetActive(false);
+		foreach (GameObject g in new[] { cat.objMagCat, chao.hiennua1, chao.hiennua2, toi.toibamnat, chao.toitrongchao, chao.boxdauOliu, bep.lua, bep.diaHoanTien, tieu.chaiSua, tieu.suado, dia.backchuyen, dia.cachintrongdia }) g.SetActive(false);
 
 		Engine.Step();
 		Engine.Run(3.1f);
@@ -203,7 +203,7 @@ public class CookingTests
 		Assert.True(fish.On());
 		H.Drag(fish, dia.gameObject);
 		Engine.Run(1);
-		Assert.True(dia.backchuyen.activeSelf);
+		Assert.True(dia.backchuyen.activeSelf && dia.cachintrongdia.activeSelf && fish == null);
 		H.NoErrors();
 	}
 
