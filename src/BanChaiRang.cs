@@ -61,6 +61,7 @@ public class BanChaiRang : MonoBehaviour {
 	void OnMouseUp(){
 		if (keo) {
 			keo = false;
+			GetComponent<Collider2D> ().enabled = false;
 			kemdanhrang.GetComponent<Collider2D> ().enabled = false;
 			GetComponent<SpriteRenderer>().sprite = banchaingua;
 			
@@ -73,10 +74,11 @@ public class BanChaiRang : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// The paste collider turns on again only once the brush is back at posStart.
+	/// The brush and paste colliders turn on again only once the brush is back at posStart.
 	/// </summary>
 	IEnumerator batbox(){
 		yield return new WaitForSeconds (0.3f);
+		GetComponent<Collider2D> ().enabled = true;
 		kemdanhrang.GetComponent<Collider2D> ().enabled = true;
 		if(hd != null){	hd.SetActive (true);}
 

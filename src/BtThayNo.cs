@@ -102,7 +102,9 @@ public class BtThayNo : MonoBehaviour {
 			// am thanh
 			ControllerSound.sound.Amthanh(0);
 			// xoa hd cham
-			Destroy(hd.gameObject);
+			if(hd != null){
+				Destroy(hd.gameObject);
+			}
 			// chong bat hoat dong
 			GetComponent<Collider2D>().enabled = false;
 			// anim

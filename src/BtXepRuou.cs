@@ -50,7 +50,9 @@ public class BtXepRuou : MonoBehaviour {
 			GetComponent<Collider2D>().enabled = false;
 			GetComponent<Animator>().enabled = false;
 			// dich vay hd
-			Destroy(hd.gameObject);
+			if(hd != null){
+				Destroy(hd.gameObject);
+			}
 			// Xoay chai
 			transform.localEulerAngles = new Vector3(0,0,0);
 			// Menu di chuyen ra ngoai

@@ -108,7 +108,7 @@ public class CsGayTien : MonoBehaviour {
 			// so it can't trigger again.
 			chek = true;
 			other.GetComponent<Collider2D>().enabled = false;
-			Destroy (hd2.gameObject);
+			if(hd2 != null){Destroy (hd2.gameObject);}
 			Instantiate (effect, other.transform.position, Quaternion.identity);
 			other.GetComponent<SpriteRenderer>().enabled =true;
 			StartCoroutine(tiep());

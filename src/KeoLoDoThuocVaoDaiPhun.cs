@@ -110,7 +110,10 @@ public class KeoLoDoThuocVaoDaiPhun : MonoBehaviour
         // Matched by name only.
         if(other.gameObject.name== "BePhun")
         {
-            Destroy(hd2.gameObject);
+            if (hd2 != null)
+            {
+                Destroy(hd2.gameObject);
+            }
             GetComponent<Collider2D>().enabled = false;
             // Drag and animation stop for good; this bottle never becomes draggable again.
             GetComponent<Animator>().enabled = false;

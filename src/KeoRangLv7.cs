@@ -111,7 +111,10 @@ public class KeoRangLv7 : MonoBehaviour
 			// Clearing keo turns the coming OnMouseUp into a no-op, so BatBox never runs and the
 			// collider stays off.
 			keo = false ;
-			Destroy(hd2.gameObject );
+			if(hd2 !=null)
+			{
+				Destroy(hd2.gameObject );
+			}
 			GetComponent<Collider2D>().enabled = false ;
 			other.GetComponent<Animator>().SetTrigger("Cuoi");
 			ControllerSound.sound.battiengbecuoi();

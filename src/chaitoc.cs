@@ -37,7 +37,9 @@ private Vector3 posStart;
 	void OnMouseDown(){
 		if(GetComponent<Collider2D>().enabled==true){
 			ControllerSound.sound.Amthanh(4);
-			hd.SetActive(false);
+			if(hd!=null){
+				hd.SetActive(false);
+			}
 			BoxChai.SetActive(true);
 			posStart=transform.position;
 	 // Keeps the grab point under the pointer; an object at (2,1) pressed at (1.5,1) gives offset

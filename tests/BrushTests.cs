@@ -158,8 +158,8 @@ public class BrushTests
 		H.NoErrors();
 	}
 
-	[Fact]
-	public void PasteGoesOnTheBrushTheTeethAreBrushedAndTheHairCombed()
+	[Theory, InlineData(false), InlineData(true)]
+	public void PasteGoesOnTheBrushTheTeethAreBrushedAndTheHairCombed(bool hintLeftOut)
 	{
 		H.Boot();
 		H.Tien();
@@ -184,6 +184,7 @@ public class BrushTests
 		luoc.transform.position = new Vector3(-12, 0, 0);
 		chaitoc comb = luoc.luocchai.W<chaitoc>();
 		comb.targetPos.position = new Vector3(30, -5, 0);
+		if (hintLeftOut) comb.hd = null;
 		boxChaiToc box = comb.gameObject.Child(comb.BoxChai).W<boxChaiToc>();
 		comb.BoxChai.transform.position = new Vector3(comb.transform.position.x + 1, comb.transform.position.y, 0);
 		comb.BoxChai.GetComponent<Collider2D>().enabled = true;
@@ -202,6 +203,11 @@ public class BrushTests
 		Engine.Run(1.1f);
 		H.Drag(tube, new Vector2(10, 1), 55);
 		Assert.True(tube == null && kem.mieng.activeSelf && brush.On());
+		H.Drag(brush, new Vector2(10, 5));
+		Engine.Run(0.1f);
+		H.Tap(brush);
+		Engine.Run(0.3f);
+		Assert.Equal(0f, brush.P().y, 3);
 		H.Drag(brush, new Vector2(20, -1), 85);
 		Assert.True(kem.hd == null && !kem.botkem.GetComponent<ParticleSystem>().loop);
 		Engine.Run(1);

@@ -128,8 +128,8 @@ public class HouseTests
 		H.NoErrors();
 	}
 
-	[Fact]
-	public void ThreePotionsAreBrewedStirredBottledAndPouredIntoTheFountain()
+	[Theory, InlineData(false), InlineData(true)]
+	public void ThreePotionsAreBrewedStirredBottledAndPouredIntoTheFountain(bool hintLeftOut)
 	{
 		H.Boot();
 		GameObject tien = H.Tien();
@@ -159,6 +159,7 @@ public class HouseTests
 		phun.bephun.transform.position = new Vector3(20, -8, 0);
 		phun.cacthaydoi = H.Sprites(4);
 		phun.tien = tien;
+		if (hintLeftOut) phun.hd2 = null;
 		foreach (GameObject g in new[] { pop, noi.muong, muong.muongANi, sp.chaithuocPhu, phun.load, phun.hoamoc }) g.SetActive(false);
 
 		Engine.Step();

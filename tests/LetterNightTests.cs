@@ -40,8 +40,8 @@ public class LetterNightTests
 		H.NoErrors();
 	}
 
-	[Fact]
-	public void TheFairyTakesTheToothAndTheGiftIsWrapped()
+	[Theory, InlineData(false), InlineData(true)]
+	public void TheFairyTakesTheToothAndTheGiftIsWrapped(bool hintLeftOut)
 	{
 		H.Boot();
 		Random.InitState(3);
@@ -57,6 +57,7 @@ public class LetterNightTests
 		gay.enabled = false;
 		tui.gayTien.transform.position = new Vector3(0, -10, 0);
 		gay.tien = tien;
+		if (hintLeftOut) gay.hd2 = null;
 		gay.rangbe.name = "Rangbe";
 		gay.rangbe.transform.position = new Vector3(10, -10, 0);
 		gay.rangbe.GetComponent<Collider2D>().enabled = true;

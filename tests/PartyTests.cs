@@ -29,8 +29,8 @@ public class PartyTests
 		return pieces;
 	}
 
-	[Fact]
-	public void TheTableClothFlowersBalloonsAndBackdropAreChosen()
+	[Theory, InlineData(false), InlineData(true)]
+	public void TheTableClothFlowersBalloonsAndBackdropAreChosen(bool hintLeftOut)
 	{
 		H.Boot();
 		H.Tien();
@@ -54,6 +54,7 @@ public class PartyTests
 		no.posBt = new Transform[5];
 		for (int i = 0; i < 5; i++) no.posBt[i] = no.BtIcon[i].transform;
 		no.anhno = H.Sprites(3);
+		if (hintLeftOut) no.hd = null;
 		Button[] bows = { Pick(no.thanhchonNo, () => no.SelectNo(1)), Pick(no.thanhchonNo, no.BtX) };
 		no.btLy.W<BtXepRuou>().enabled = false;
 		hoa.boxbog.SetActive(false);
@@ -94,8 +95,8 @@ public class PartyTests
 		H.NoErrors();
 	}
 
-	[Fact]
-	public void GlassesPlatesCutleryAndCandlesAreSet()
+	[Theory, InlineData(false), InlineData(true)]
+	public void GlassesPlatesCutleryAndCandlesAreSet(bool hintsLeftOut)
 	{
 		H.Boot();
 		H.Tien();
@@ -120,6 +121,7 @@ public class PartyTests
 		nen.enabled = false;
 		dao.btNen.transform.position = new Vector3(-5, 15, 0);
 		nen.nen = H.Row("nen", 3, 300, 350, "");
+		if (hintsLeftOut) ruou.hd = nen.hd = null;
 		Button[] candles = { Pick(nen.thanhChonNen, () => nen.selectNen(2)), Pick(nen.thanhChonNen, nen.BtX) };
 		foreach (GameObject g in new[] { ruou.popUpXep, ly.ly1, ly.hieuung, dao.img2, nen.iconPopUpVM }) g.SetActive(false);
 

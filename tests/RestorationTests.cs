@@ -67,8 +67,8 @@ public class RestorationTests
 		H.NoErrors();
 	}
 
-	[Fact]
-	public void ADecorationIsChosenAndTheToothGoesToThePrincess()
+	[Theory, InlineData(false), InlineData(true)]
+	public void ADecorationIsChosenAndTheToothGoesToThePrincess(bool hintLeftOut)
 	{
 		H.Boot();
 		H.Tien();
@@ -101,6 +101,7 @@ public class RestorationTests
 		tick.cacMenu = new[] { menu.gameObject };
 		KeoRangLv7 rang = tick.Rang.W<KeoRangLv7>();
 		rang.enabled = false;
+		if (hintLeftOut) rang.hd2 = null;
 		rang.be.name = "congchuaSua";
 		rang.be.transform.position = new Vector3(5, 5, 0);
 		foreach (GameObject g in new[] { menu.bttick, rang.load, tick.bgTraRang, tick.quangSang }) g.SetActive(false);
