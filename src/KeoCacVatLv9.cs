@@ -89,6 +89,12 @@ public class KeoCacVatLv9 : MonoBehaviour {
 		GetComponent<Collider2D> ().enabled = true;
 	}
 	public void ve(){
+		if(boxdick!=null && domangtay){
+			boxdick.SetActive(false);
+		}
+		if (hd2 != null) {
+			hd2.SetActive (false);
+		}
 		keo = false;
 		GetComponent<Collider2D> ().enabled = false;
 		ControllerSound.sound.Amthanh (1);

@@ -82,6 +82,9 @@ public class KeoDaoCatLv9 : MonoBehaviour {
 	/// after use.
 	/// </summary>
 	public void ve(){
+		if (hd2 != null) {
+			hd2.SetActive (false);
+		}
 		keo = false;
 		boxCat.SetActive(false);
 		GetComponent<Collider2D> ().enabled = false;

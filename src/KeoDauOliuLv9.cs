@@ -85,6 +85,9 @@ public class KeoDauOliuLv9 : MonoBehaviour {
 	/// dragged again.
 	/// </summary>
 	public void ve(){
+		if (hd2 != null) {
+			hd2.SetActive (false);
+		}
 		keo = false;
 		GetComponent<Collider2D> ().enabled = false;
 		iTween.RotateTo (gameObject, iTween.Hash ("rotation", new Vector3(0,0,0),"time",0.3f, "easetype", iTween.EaseType.linear));

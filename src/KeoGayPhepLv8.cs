@@ -115,6 +115,7 @@ public class KeoGayPhepLv8 : MonoBehaviour {
             // The collider stays off until BatBox, so the 0.3 second return cannot be interrupted.
             GetComponent<Collider2D>().enabled = false;
             ControllerSound.sound.Amthanh(1);
+            iTween.RotateTo(transform.gameObject, iTween.Hash("rotation", new Vector3(0f, 0f, 0f), "time", 0.3f, "easetype", iTween.EaseType.linear));
             iTween.ScaleTo(transform.gameObject, iTween.Hash("scale", new Vector3(0.45f, 0.45f, 0f), "time", 0.3f, "easetype", iTween.EaseType.linear));
             iTween.MoveTo(transform.gameObject, iTween.Hash("position", posStart, "time", 0.3f, "easetype", iTween.EaseType.linear));
             StartCoroutine(BatBox());

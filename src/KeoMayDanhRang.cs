@@ -80,6 +80,8 @@ public class KeoMayDanhRang : MonoBehaviour {
 	}
 
 	public void xong(){
+		if (hd2 != null)
+			hd2.SetActive (false);
 		keo = false;
 		GetComponent<Animator> ().enabled = false;
 		GetComponent<Collider2D> ().enabled = false;

@@ -79,6 +79,8 @@ public class KeoMayHanRang : MonoBehaviour {
 	}
 
 	public void xong(){
+		if (hd2 != null)
+			hd2.SetActive (false);
 		keo = false;
 		GetComponent<Animator> ().enabled = false;
 		GetComponent<Collider2D> ().enabled = false;

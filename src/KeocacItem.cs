@@ -80,6 +80,10 @@ public class KeocacItem : MonoBehaviour
 	/// </summary>
 	public void xong()
 	{
+		if(hd2 !=null)
+		{
+			hd2.SetActive (false);
+		}
 		keo = false ;
 		GetComponent<Animator> ().enabled = false ;
 		GetComponent<Collider2D>().enabled = false;

@@ -68,6 +68,7 @@ public class CookingTests
 			Engine.Run(1.4f);
 		}
 		Assert.Equal(1f, dau.GetComponent<SpriteRenderer>().color.a, 2);
+		Assert.False(tieu.chaiDau.GetComponent<KeoDauOliuLv9>().hd2.activeSelf);
 		Assert.True(lo.enabled);
 		Engine.Run(0.5f);
 		H.Tap(dau.lo);
@@ -150,7 +151,7 @@ public class CookingTests
 		Engine.Run(3.1f);
 		Assert.True(dao.GetComponent<KeoDaoCatLv9>().enabled && dao.On());
 		H.Sweep(dao, 1);
-		Assert.True(GameObject.Find("MangTay") == null && cat.objMagCat.activeSelf);
+		Assert.True(GameObject.Find("MangTay") == null && cat.objMagCat.activeSelf && !dao.GetComponent<KeoDaoCatLv9>().hd2.activeSelf);
 		Engine.Run(0.8f);
 		foreach (GameObject n in new[] { cat.nua1, cat.nua2 }) { H.Drag(n, new Vector2(10, -10)); Engine.Run(0.6f); }
 		Engine.Run(1);

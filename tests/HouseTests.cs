@@ -119,6 +119,7 @@ public class HouseTests
 		Assert.True(tuong.tuongthienthan.activeSelf && !tuong.GetComponent<SpriteRenderer>().enabled);
 		Engine.Run(1);
 		Assert.True(tuong.hdTuong2.activeSelf && tuong.tuong2.On());
+		Assert.Equal(0f, wand.transform.eulerAngles.z, 3);
 		H.Drag(wand, tuong.tuong2);
 		Engine.Run(3.1f);
 		Assert.True(wand == null && be.nuoc3.activeSelf && be.effectgiaidc.activeSelf);
