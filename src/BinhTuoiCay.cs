@@ -76,6 +76,7 @@ private Vector2 offset;
 	void OnMouseUp(){
 		if(keo==true){
 		keo=false;
+		GetComponent<Collider2D>().enabled=false;
 		water.SetActive(false);
 		GetComponent<Animator>().SetTrigger("macdinh");
 		iTween.ScaleTo(transform.gameObject, iTween.Hash("scale",new Vector3(0.2528964f,0.2528964f,0f),"time",0.3f,"easetype",iTween.EaseType.linear));
@@ -91,7 +92,8 @@ private Vector2 offset;
 		
 		GetComponent<Animator>().enabled=true;
 		iTween.MoveTo(transform.gameObject, iTween.Hash("position", posStar, "time", 0.3f, "easetype", iTween.EaseType.linear));
-
+		yield return new WaitForSeconds(0.3f);
+		GetComponent<Collider2D>().enabled=true;
 	}
 
 	/// <summary>

@@ -22,7 +22,7 @@ public class Boxxit : MonoBehaviour {
 			Color c = other.GetComponent<SpriteRenderer> ().color;
 			c.a += 0.01f;
 			other.GetComponent<SpriteRenderer> ().color = c;
-			if (c.a >=1) {
+			if (c.a >=1 && check == false) {
 				if (hd != null) {
 					Destroy (hd.gameObject);
 				}

@@ -7,8 +7,9 @@ public class PanelFinish : MonoBehaviour {
     public int dieukien;
     void Start()
     {
-        // Saves mokhoa only while it is below dieukien; otherwise stored progress stays unchanged.
-        if (mokhoa < dieukien)
+        // Saves mokhoa only while it is below dieukien and above the stored progress; otherwise
+        // stored progress stays unchanged.
+        if (mokhoa < dieukien && mokhoa > PlayerPrefs.GetInt("idlv"))
         {
             PlayerPrefs.SetInt("idlv", mokhoa);
             PlayerPrefs.Save();

@@ -104,6 +104,11 @@ public class GardenTests
 		next.popUpNau.SetActive(false);
 
 		Engine.Step(2);
+		H.Drag(can.gameObject, new Vector2(0, 10));
+		Engine.Run(0.1f);
+		H.Tap(can.gameObject);
+		Engine.Run(0.6f);
+		Assert.Equal(0f, can.gameObject.P().y, 3);
 		for (int i = 0; i < 4; i++)
 		{
 			water.hoa[i].transform.localScale = new Vector3(0, 0, 0);

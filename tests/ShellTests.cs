@@ -360,15 +360,19 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void ProgressIsSavedOnlyBelowTheCondition()
+	public void ProgressIsSavedOnlyBelowTheConditionAndNeverLowered()
 	{
 		H.Boot();
 		PlayerPrefs.SetInt("idlv", 4);
-		PanelFinish f = H.O("PanelFinish").S<PanelFinish>();
-		f.sao1 = f.sao2 = f.sao3 = H.O("sao");
-		f.mokhoa = f.dieukien = 5;
-		Engine.Step();
-		Assert.Equal(4, PlayerPrefs.GetInt("idlv"));
+		foreach (int mokhoa in new[] { 5, 2 })
+		{
+			PanelFinish f = H.O("PanelFinish").S<PanelFinish>();
+			f.sao1 = f.sao2 = f.sao3 = H.O("sao");
+			f.mokhoa = mokhoa;
+			f.dieukien = 5;
+			Engine.Step();
+			Assert.Equal(4, PlayerPrefs.GetInt("idlv"));
+		}
 	}
 
 	[Fact]
