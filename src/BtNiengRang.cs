@@ -38,6 +38,7 @@ public class BtNiengRang : MonoBehaviour {
 
 			hd.SetActive (false);
 			GetComponent<Collider2D> ().enabled = false;
+			GetComponent<Animator> ().enabled = false;
 			iTween.ScaleTo (gameObject, iTween.Hash ("scale", new Vector3 (0.5f, 0.5f, 0f), "time", 0.1f,"easetype",iTween.EaseType.linear));
 			// The shrink here and the regrow in tat together take 0.2 s, giving the press a
 			// bounce.

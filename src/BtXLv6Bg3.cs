@@ -19,10 +19,10 @@ public class BtXLv6Bg3 : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// There is no guard here, so a second press after bg3 is destroyed runs scale again with
-	/// destroyed objects.
+	/// The press switches the collider off, so the change to bg4 runs once.
 	/// </summary>
 	void OnMouseDown () {
+		GetComponent<Collider2D> ().enabled = false;
 		ControllerSound.sound.Amthanh (3);
 		iTween.ScaleTo (gameObject, iTween.Hash ("scale", new Vector3 (0.5f, 0.5f, 0f), "time", 0.1f,"easetype",iTween.EaseType.linear));
 		StartCoroutine (tat ());

@@ -94,7 +94,7 @@ public class CsChoiMangNhen : MonoBehaviour
         if (keo)
         {
             ControllerSound.sound.Amthanh(2);
-            GetComponent<Collider2D>().enabled = true;
+            GetComponent<Collider2D>().enabled = false;
             boxquet.SetActive(false);
             keo = false;
             CsRaVaoMenu.menu.raMenu();

@@ -11,6 +11,7 @@ public class KemTrenBan : MonoBehaviour {
 	public GameObject luoc;
 	GameObject effect;
 	int Counts;
+	bool chammieng;
 	// Use this for initialization
 	void Start () {
 		effect = Resources.Load("effectxong",typeof(GameObject)) as GameObject;
@@ -57,21 +58,25 @@ public class KemTrenBan : MonoBehaviour {
 	{
 		if(other.gameObject.name=="mieng4")
 		{
+			chammieng = true;
 			GetComponent<AudioSource> ().enabled = true;
 		}
 	}
 	void OnTriggerExit2D(Collider2D other)
 	{
-		// The sound stays on for 1 s after leaving mieng4.
+		// The sound stays on for 1 s after leaving mieng4, and on if the brush is back by then.
 		if(other.gameObject.name=="mieng4")
 		{
+			chammieng = false;
 			StartCoroutine (tatam ());
 		}
 	}
 	IEnumerator tatam()
 	{
 		yield return new WaitForSeconds (1f);
-		GetComponent<AudioSource> ().enabled = false;
+		if (!chammieng) {
+			GetComponent<AudioSource> ().enabled = false;
+		}
 
 	}
 	/// <summary>

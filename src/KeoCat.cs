@@ -91,7 +91,7 @@ public class KeoCat : MonoBehaviour
         {
             GetComponent<Animator>().SetTrigger("macdinh");
             keo = false;
-            // Unlike CsChoiMangNhen, the collider stays off until the return ends, so the scissors
+            // As with CsChoiMangNhen, the collider stays off until the return ends, so the scissors
             // cannot be grabbed mid-flight.
             GetComponent<Collider2D>().enabled = false;
             CsRaVaoMenu.menu.raMenu();

@@ -45,6 +45,8 @@ public class btXeNgua : MonoBehaviour
 	{
 		if(GetComponent<Collider2D>().enabled)
 		{
+			GetComponent<Collider2D>().enabled = false;
+			GetComponent<Animator>().enabled = false;
 			hd.SetActive(false);
 			iTween.MoveTo(menu2.gameObject,iTween.Hash("position",posTarGetMenu2.position, "time",0.5f,"easetype",iTween.EaseType.linear));
 			StartCoroutine(tiep());

@@ -49,8 +49,9 @@ public class phancat : MonoBehaviour {
 				StartCoroutine (vutdayleo3(other.gameObject));
 			}
 		}
-		// With both vines cut, dragging stops and the cobweb step starts 1 s later.
+		// With both vines cut, dragging stops and the cobweb step starts 1 s later, once.
 		if (dem == 2) {
+			dem ++;
 			objKeo.GetComponent<KeoCat>().keo=false;
 			Invoke("chuyenbuoc",1);
 		}
