@@ -47,7 +47,7 @@ public class BtTuiRang : MonoBehaviour {
 
 			keo = true;
 			PosStart = transform.position;
-			offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);		
+			offset = transform.position - Camera.main.ScreenToWorldPoint (Input.mousePosition);		
 		}
 	}
 

@@ -72,7 +72,7 @@ public class CsChoiMangNhen : MonoBehaviour
             boxquet.SetActive(true);
             // Keeps the grab point under the finger instead of snapping the tool's centre to it; z
             // is dropped because the scene is 2D.
-            offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            offset = transform.position - Camera.main.ScreenToWorldPoint(Input.mousePosition);
         }
 
     }

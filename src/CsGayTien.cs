@@ -55,7 +55,7 @@ public class CsGayTien : MonoBehaviour {
 			
 			keo = true;
 			PosStart = transform.position;
-			offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);		
+			offset = transform.position - Camera.main.ScreenToWorldPoint (Input.mousePosition);		
 		}
 	}
 	

@@ -34,7 +34,7 @@ public class CsNhoCo : MonoBehaviour
             // Lifted above its neighbours while dragged; the saved order is restored only after
             // the fly-back finishes.
             GetComponent<SpriteRenderer>().sortingOrder = 20;
-            offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            offset = transform.position - Camera.main.ScreenToWorldPoint(Input.mousePosition);
         }
 
     }

@@ -41,13 +41,13 @@ public class KeoCaChin : MonoBehaviour {
 			posStart = transform.position;
 			keo = true;
 			// Keeps the grab point under the finger instead of snapping the center to it.
-			offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			offset = transform.position - Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			iTween.ScaleTo (transform.gameObject, iTween.Hash ("scale", new Vector3(1,1,0),"time",0.3f, "easetype", iTween.EaseType.linear));
 		}
 	}
 	void OnMouseDrag(){
 		if (keo) {
-			Vector2 curScreenPoint =(Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			Vector2 curScreenPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			transform.position = (new Vector2 (curScreenPoint.x, curScreenPoint.y) + offset);
 		}
 	}

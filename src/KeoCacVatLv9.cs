@@ -51,12 +51,12 @@ public class KeoCacVatLv9 : MonoBehaviour {
 			}
 			posStart = transform.position;
 			keo = true;
-			offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			offset = transform.position - Camera.main.ScreenToWorldPoint (Input.mousePosition);
 		}
 	}
 	void OnMouseDrag(){
 		if (keo) {
-			Vector2 curScreenPoint =(Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			Vector2 curScreenPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			transform.position = (new Vector2 (curScreenPoint.x, curScreenPoint.y) + offset);
 		}
 	}

@@ -62,7 +62,7 @@ public class KeoCat : MonoBehaviour
             // cha is never assigned here, so this detaches the scissors unless something else sets
             // it.
             gameObject.transform.SetParent(cha);
-            offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            offset = transform.position - Camera.main.ScreenToWorldPoint(Input.mousePosition);
             CsRaVaoMenu.menu.vaoMenu();
             iTween.ScaleTo(gameObject, iTween.Hash("scale", new Vector3(1, 1, 0), "time", 0.3f, "easetype", iTween.EaseType.linear));
 

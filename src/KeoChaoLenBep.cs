@@ -38,12 +38,12 @@ public class KeoChaoLenBep : MonoBehaviour {
 			}
 			keo = true;
 			// The grab offset is kept so the pan doesn't jump to the pointer.
-			offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			offset = transform.position - Camera.main.ScreenToWorldPoint (Input.mousePosition);
 		}
 	}
 	void OnMouseDrag(){
 		if (keo) {
-			Vector2 curScreenPoint =(Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			Vector2 curScreenPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			transform.position = (new Vector2 (curScreenPoint.x, curScreenPoint.y) + offset);
 		}
 	}

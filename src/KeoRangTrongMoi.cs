@@ -30,12 +30,12 @@ public class KeoRangTrongMoi : MonoBehaviour {
 			posStart = transform.position;
 			keo = true;
 			// Keeps the grab point under the pointer so the object's pivot does not snap to it.
-			offset = (Vector2)transform.position - ((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition));
+			offset = transform.position - Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		}
 	}
 	void OnMouseDrag(){
 		if (keo) {
-			Vector2 mousePos = (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			Vector2 mousePos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			transform.position = mousePos + offset;
 		}
 	}

@@ -30,7 +30,7 @@ public class KeoThuocVaoNoi : MonoBehaviour
             // The home position is re-read on every grab, so it follows wherever the last return
             // ended.
             posStart = transform.position;
-            offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            offset = transform.position - Camera.main.ScreenToWorldPoint(Input.mousePosition);
         }
 
     }

@@ -29,14 +29,14 @@ public class KeoThuocte : MonoBehaviour {
 			hd.SetActive (false);
 			posStart = transform.position;
 			keo = true;
-			offset = (Vector2)transform.position - ((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition));
+			offset = transform.position - Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			// Grows to full size while held. OnMouseUp and xong shrink it back to 0.23.
 			iTween.ScaleTo(transform.gameObject, iTween.Hash("scale", new Vector3 (1f,1f,0f), "time",0.2f, "easetype", iTween.EaseType.linear));
 		}
 	}
 	void OnMouseDrag(){
 		if (keo) {
-			Vector2 mousePos = (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			Vector2 mousePos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			transform.position = mousePos + offset;
 		}
 	}

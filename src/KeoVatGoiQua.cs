@@ -47,7 +47,7 @@ public class KeoVatGoiQua : MonoBehaviour {
 
 			Vector2 curPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			// Casting Vector2 to Vector3 sets z to 0.
-			transform.position = (Vector3)(new Vector2 (curPos.x, curPos.y) + offset);
+			transform.position = new Vector2 (curPos.x, curPos.y) + offset;
 		}
 	}
 	void OnMouseUp(){

@@ -48,7 +48,7 @@ public class LoadRemotePolicy : MonoBehaviour {
         yield return www;
         // On a request error nothing is parsed and the current values remain.
         if(www.error == null) {
-			StringDataJson =www.text.ToString();
+			StringDataJson =www.text;
 			ParseDataServerEnd(StringDataJson);
 			
         }       	
@@ -77,7 +77,7 @@ public class LoadRemotePolicy : MonoBehaviour {
 	{
         yield return www;
         if(www.error == null) {
-            StringDataJson =www.text.ToString();
+            StringDataJson =www.text;
 			ParseDataServer(StringDataJson);
 			
         }       

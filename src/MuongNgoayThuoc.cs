@@ -39,7 +39,7 @@ public class MuongNgoayThuoc : MonoBehaviour
         {
             ControllerSound.sound.Amthanh(0);
             keokeo = true;
-            offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            offset = transform.position - Camera.main.ScreenToWorldPoint(Input.mousePosition);
         }
 
     }

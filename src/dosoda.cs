@@ -47,7 +47,7 @@ public class dosoda : MonoBehaviour {
 	}
 	void OnMouseDrag(){
 		if (keo) {
-			Vector2 posi = (Vector2) Camera.main.ScreenToWorldPoint (Input.mousePosition) ;
+			Vector2 posi = Camera.main.ScreenToWorldPoint (Input.mousePosition) ;
 			transform.position = new Vector2 (posi.x, posi.y) + offset ;
 		}
 	}

@@ -43,7 +43,7 @@ public class hopQua : MonoBehaviour {
 
 
 			Vector2 curPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-			transform.position = (Vector3)(new Vector2 (curPos.x, curPos.y) + offset);
+			transform.position = new Vector2 (curPos.x, curPos.y) + offset;
 		}
 	}
 	void OnMouseUp(){

@@ -54,7 +54,7 @@ public class keoBanChaiDanhRang : MonoBehaviour {
 			posStart = transform.position;
 			// The offset keeps the grab point under the pointer. For example, a brush at (2,1)
 			// grabbed at (1.5,1) gives (0.5,0), so it doesn't jump.
-			offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);		
+			offset = transform.position - Camera.main.ScreenToWorldPoint (Input.mousePosition);		
 			}
 	}
 

@@ -41,7 +41,7 @@ public class keoHoaQua : MonoBehaviour {
 			gameObject.GetComponent<SpriteRenderer> ().sortingOrder = 20;
 			keo = true;
 			posStart = transform.position;
-			offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);		
+			offset = transform.position - Camera.main.ScreenToWorldPoint (Input.mousePosition);		
 		}
 	}
 

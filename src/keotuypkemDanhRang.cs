@@ -48,7 +48,7 @@ public class keotuypkemDanhRang : MonoBehaviour {
 			
 			keo = true;
 			posStart = transform.position;
-			offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);		
+			offset = transform.position - Camera.main.ScreenToWorldPoint (Input.mousePosition);		
 		}
 	}
 	
