@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J20 intro and tooth puzzle, J21 cleaning tools, J22 pulling, planting, braces, ending (Lv6).
+// Intro and tooth puzzle, cleaning tools, pulling, planting, braces, ending (Lv6).
 public class BabyToothTests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J14 toothbrush making, J15 toothpaste making, J16 brushing and combing.
+// Toothbrush making, toothpaste making, brushing and combing.
 public class BrushTests
 {
 	[Fact]

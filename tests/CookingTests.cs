@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J27 salmon, J28 asparagus and plating, J29 eating (Lv9).
+// Salmon, asparagus and plating, eating (Lv9).
 public class CookingTests
 {
 	static GameObject Tool(string name, float x, float y, bool oil = false)

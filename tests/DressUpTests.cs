@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J9 fairy dress-up, J10 wand making.
+// Fairy dress-up, wand making.
 public class DressUpTests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J11 garden clean-up, J12 watering and flowers, J13 potion.
+// Garden clean-up, watering and flowers, potion.
 public class GardenTests
 {
 	[Fact]

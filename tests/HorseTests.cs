@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J17 bell, teeth, drink and fur; J18 shower and fruit; J19 reins and carriage.
+// Bell, teeth, drink and fur; shower and fruit; reins and carriage.
 public class HorseTests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J24 sweeping, J25 the wand and its spells, J26 the cauldron (Lv8).
+// Sweeping, the wand and its spells, the cauldron (Lv8).
 public class HouseTests
 {
 	static GameObject[] Spots(string tag, int count)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J6 letter, J7 the tooth fairy's night and gift, J8 tidy-up.
+// Letter, the tooth fairy's night and gift, tidy-up.
 public class LetterNightTests
 {
 	[Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J30 table, J31 glasses, plates, cutlery, candles, J32 crown and bouquet (Lv10), and Batcanhtay.
+// Table, glasses, plates, cutlery, candles, crown and bouquet (Lv10), and Batcanhtay.
 public class PartyTests
 {
 	/// <summary>A picker button on the bar, wired to the handler as the scene's onClick is.</summary>

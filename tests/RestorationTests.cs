@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J23 tooth restoration and decoration (Lv7), and KeoThuocte, a drag tool of the same scene.
+// Tooth restoration and decoration (Lv7), and KeoThuocte, a drag tool of the same scene.
 public class RestorationTests
 {
 	[Fact]
